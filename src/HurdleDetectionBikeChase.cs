@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HurdleDetectionBikeChase : MonoBehaviour {
+
+    public static int health = 100;
+}

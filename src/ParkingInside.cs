@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ParkingInside : MonoBehaviour {
+
+    public static bool isParkOk;
+}

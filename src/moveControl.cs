@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class moveControl : MonoBehaviour {
+
+    public static bool once;
+}

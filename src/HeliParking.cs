@@ -46,14 +46,14 @@ public class HeliParking : MonoBehaviour {
     }
     void OnTriggerStay(Collider col)
     {
-        // PassengerOnce is set before the fill check, so the patient drop only adds 0.01 once; the
-        // unload block runs only if the bar was already at 0.99 or more.
+        // Each stay on the drop spot adds 0.01 fill; once the bar is full the patients are unloaded,
+        // and PassengerOnce keeps that to once.
         if (col.gameObject.tag == "PassengerDownParking" && !PassengerOnce) {
-            PassengerOnce = true;
             Destroy(col.GetComponent<MapMarker>());
             HeliParkingImage.GetComponent<Image>().fillAmount += .01f;
             if (HeliParkingImage.GetComponent<Image>().fillAmount >= 1)
             {
+                PassengerOnce = true;
                 PatientUnloadText.gameObject.SetActive(true);
                 StartCoroutine(TextWait());
                 StartCoroutine(CollisionWait(col));

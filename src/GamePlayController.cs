@@ -86,7 +86,7 @@ public class GamePlayController : MonoBehaviour {
 
         PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 200);
 
-        percentHealth = (HurdleDetection.health / 100) * 100;
+        percentHealth = (HurdleDetection.health / 100f) * 100;
 
         starsEarned.fillAmount = percentHealth / 100;
 

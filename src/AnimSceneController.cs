@@ -204,7 +204,7 @@ public class AnimSceneController : MonoBehaviour {
 		// While isFade is set, alpha rises by 0.075 per frame and reaches 1 after 14 frames.
 		// Otherwise it falls by 0.05 per frame down to 0.
 		if (isFade) {
-			if(fadePanel.transform.GetComponent<Image>().color.a<255)
+			if(fadePanel.transform.GetComponent<Image>().color.a<1)
 				fadePanel.transform.GetComponent<Image>().color += new Color(0,0,0,0.075f);	
 		}
 		else if(fadePanel.transform.GetComponent<Image>().color.a> 0)

@@ -44,8 +44,10 @@ public class BulletController : MonoBehaviour {
 	void Update () {
 		// EnemyRobotScript counts each death once. When the count matches the robots found at
 		// Start, the win follows 2 seconds later. With no robots present, this happens at once.
+		// Update then stops, so the win is started only once.
 		if (EnemyDead == EnemyRobots.Length) {
 			StartCoroutine(SuccessWait());
+			enabled = false;
 		}
 	}
 
@@ -78,6 +80,7 @@ public class BulletController : MonoBehaviour {
 
 		Ray ray = Camera.main.ScreenPointToRay (point);
 		RaycastHit[] hit = Physics.RaycastAll (ray);
+		System.Array.Sort (hit, (a, b) => a.distance.CompareTo (b.distance));
 
 		if (hit.Length > 0) {
 			Instantiate (impactEffect, hit [0].point - (hit [0].normal * -0.2f), Quaternion.identity);

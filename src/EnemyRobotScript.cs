@@ -43,6 +43,8 @@ public class EnemyRobotScript : MonoBehaviour {
 	float shootTime = 1f;
 	void Update () {
 		Debug.Log ("RoboDead ==== "+RoboDead);
+		// The flash of last frame's shot goes off, so each shot shows it for one frame.
+		RoboFlash.SetActive(false);
 		if (isCar)
 		{
 			dist = Vector3.Distance(PoliceCar.transform.position, transform.position);
@@ -67,7 +69,8 @@ public class EnemyRobotScript : MonoBehaviour {
 			StartCoroutine (Wait ());
 		}
 
-		// Within 25 units the robot stops patrolling, faces its target and fires once per second.
+		// Within 25 units the robot stops patrolling, faces its target and fires once per second;
+		// out of range a living robot walks on.
 		if(dist<=25)
 		{
 			shootTime -= Time.deltaTime;
@@ -78,10 +81,9 @@ public class EnemyRobotScript : MonoBehaviour {
 			if(shootTime<=0)
 			{
 			ShootPlayer();
-				RoboFlash.SetActive(false);
 			}
 		}
-		else{
+		else if (!isDead) {
 			hm.Resume();
 			anim.Play("walk");
 		}	

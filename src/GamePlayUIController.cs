@@ -151,7 +151,9 @@ public class GamePlayUIController : MonoBehaviour {
     {
         insText.gameObject.SetActive(true);
         insText.text = ins + "";
-        StartCoroutine(InsWait());
+        // The timer of an earlier hint is stopped, so the new one shows its full 3 seconds.
+        StopCoroutine("InsWait");
+        StartCoroutine("InsWait");
     }
     IEnumerator InsWait()
     {

@@ -9,7 +9,7 @@ public class HeliParking : MonoBehaviour {
     public Text PatientUnloadText;
     public PlayerManager Manager;
     public GameObject[] Patient;
-    bool Once, Sec, PassengerOnce, End;
+    bool Once, Sec, PassengerOnce, End, Crash;
 	void Start () {
 		
 	}
@@ -47,7 +47,7 @@ public class HeliParking : MonoBehaviour {
     void OnTriggerStay(Collider col)
     {
         // Each stay on the drop spot adds 0.01 fill; once the bar is full the patients are unloaded,
-        // and PassengerOnce keeps that to once.
+        // PassengerOnce keeps that to once and the bar starts again from 0 for the final spot.
         if (col.gameObject.tag == "PassengerDownParking" && !PassengerOnce) {
             Destroy(col.GetComponent<MapMarker>());
             HeliParkingImage.GetComponent<Image>().fillAmount += .01f;
@@ -57,6 +57,7 @@ public class HeliParking : MonoBehaviour {
                 PatientUnloadText.gameObject.SetActive(true);
                 StartCoroutine(TextWait());
                 StartCoroutine(CollisionWait(col));
+                HeliParkingImage.GetComponent<Image>().fillAmount = 0;
                 HeliParkingImage.SetActive(false);
                 foreach(GameObject P in Patient)
                 {
@@ -109,16 +110,18 @@ public class HeliParking : MonoBehaviour {
             StartCoroutine(KinWait());
         }
         // Ground and water crashes both show fire, add one to the stored CrashHelicopter count and
-        // fail the level after 0.5 s.
-        if(Col.collider.tag == "HillyGround")
+        // fail the level after 0.5 s; Crash keeps that to the first touch.
+        if(Col.collider.tag == "HillyGround" && !Crash)
         {
+            Crash = true;
             StartCoroutine(FailWait());
             gameObject.transform.Find("Fire").gameObject.SetActive(true);
             PlayerPrefs.SetInt("CrashHelicopter", PlayerPrefs.GetInt("CrashHelicopter") + 1);
             Debug.Log("CrashHelicopterOnGround" + PlayerPrefs.GetInt("CrashHelicopter"));
         }
-        if (Col.collider.tag == "Water")
+        if (Col.collider.tag == "Water" && !Crash)
         {
+            Crash = true;
             StartCoroutine(FailWait());
             gameObject.transform.Find("Fire").gameObject.SetActive(true);
             PlayerPrefs.SetInt("CrashHelicopter", PlayerPrefs.GetInt("CrashHelicopter") + 1);

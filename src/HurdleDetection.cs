@@ -46,8 +46,8 @@ public class HurdleDetection : MonoBehaviour
             {
                 Hit(10);
                 once = true;
+                StartCoroutine(WWait());
             }
-            StartCoroutine(WWait());
         }
 
         if (col.gameObject.tag == "GPlane")

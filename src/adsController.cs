@@ -16,10 +16,10 @@ public class adsController : MonoBehaviour,IInterstitialAdListener,IBannerAdList
 
 	// Use this for initialization
 	void Awake () {
-		// When the object found is another instance, that one is destroyed and this copy becomes
+		// When the shared instance is another copy, that one is destroyed and this copy becomes
 		// the shared instance.
-		if(FindObjectOfType<adsController>() && FindObjectOfType<adsController>() != this){
-			Destroy(FindObjectOfType<adsController>().gameObject);
+		if(instance && instance != this){
+			Destroy(instance.gameObject);
 		}
 		// Kept alive across scene loads so the callbacks stay registered.
 		DontDestroyOnLoad(this);

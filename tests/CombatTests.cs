@@ -44,6 +44,11 @@ public class CombatTests : GameTest
         Assert.False(Panel(2).activeSelf);
         Host.Run(0.1f);
         Assert.True(Panel(2).activeSelf);
+        Host.Release(KeyCode.Escape);
+        Host.Run(0.1f);
+        Ui.OnButtonResumeLevel();
+        Host.Run(2.1f);
+        Assert.Equal(1, PlayerPrefs.GetInt("WinCount"));
     }
 
     [Fact]
@@ -71,7 +76,9 @@ public class CombatTests : GameTest
         Assert.Equal("death", enemy.GetComponent<Animator>().state);
         Assert.True(enemy.transform.GetChild(0).gameObject.activeSelf);
         Assert.False(enemy.GetComponent<MapMarker>().isActive);
+        robot.PoliceCar.transform.position = new Vector3(0, 0, -100);
         Host.Run(1);
+        Assert.Equal("death", enemy.GetComponent<Animator>().state);
         Assert.Equal(1, BulletController.EnemyDead);
         Assert.True(enemy.activeSelf);
         Host.Run(2);

@@ -34,6 +34,8 @@ public class HelicopterTests : GameTest
         Assert.InRange(stays, 100, 101);
         Assert.True(heli.Stretcher.activeSelf && heli.PatientUnloadText.gameObject.activeSelf);
         Assert.False(heli.TransformButton.gameObject.activeSelf);
+        heli.gameObject.SendMessage("OnTriggerStay", Tagged("FinalPassengerPark"));
+        Assert.False(Panel(2).activeSelf);
         Host.Run(2);
         Assert.False(heli.PatientUnloadText.gameObject.activeSelf);
     }

@@ -13,12 +13,12 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point, normal;
-        internal float distance;
+        public float distance;
     }
 
     public static class Physics
     {
-        // Every collider the ray meets, nearest first.
+        // Every collider the ray meets, in no set order.
         public static RaycastHit[] RaycastAll(Ray ray)
         {
             List<RaycastHit> hits = new List<RaycastHit>();
@@ -34,7 +34,7 @@ namespace UnityEngine
                 Vector3 point = ray.origin + d * t;
                 hits.Add(new RaycastHit { point = point, normal = (point - c.transform.position).normalized, distance = t });
             }
-            return hits.OrderBy(h => h.distance).ToArray();
+            return hits.ToArray();
         }
 
         static float Dot(Vector3 a, Vector3 b)

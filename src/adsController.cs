@@ -118,7 +118,7 @@ public class adsController : MonoBehaviour,IInterstitialAdListener,IBannerAdList
 	#endregion
 	
 
-	#region claimApoel methodes
+	#region Appodeal methodes
 
 	public void init(){
 		// These settings are made before initialize so they apply to this session.

@@ -18,7 +18,7 @@ public class HurdleDetection : MonoBehaviour
     bool once;
     void Start()
     {
-        health = 100;
+        health = maxHealth;
     }
     void Update()
     {
@@ -71,7 +71,7 @@ public class HurdleDetection : MonoBehaviour
     {
         health -= damage;
         // Example: health 70 with max 100 gives a fill of 0.7.
-        healthBar.fillAmount = (float)health / (float)maxHealth;
+        healthBar.fillAmount = (float)health / maxHealth;
         // Health can drop below zero and Failed is called again on every later hit.
         if (health <= 0)
         {

@@ -11,6 +11,6 @@ public class accelerometerController : MonoBehaviour {
 	
 	void Update () {
 
-		VehicleControl.steerAmount = new Vector2(Input.acceleration.x, -Input.acceleration.z).x * 1.5f;
+		VehicleControl.steerAmount = Input.acceleration.x * 1.5f;
 	}
 }
